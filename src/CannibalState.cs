@@ -9,7 +9,7 @@ namespace CannibalProblem
     public class CannibalState
     {
         public enum Position { Left, Right };
-        private List<string> histroy;
+        private List<string> history;
 
         private Position boatPosition;
 
@@ -47,7 +47,7 @@ namespace CannibalProblem
 
         public List<string> History
         {
-            get { return histroy; }
+            get { return history; }
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace CannibalProblem
         /// </summary>
         public CannibalState(Position pos, int lcannibals, int lmissionaries, int rcannibals, int rmissionaries)
         {
-            histroy = new List<string>();
+            history = new List<string>();
             boatPosition = pos;
             lMissionaries = lmissionaries;
             rMissionaries = rmissionaries;
@@ -77,7 +77,7 @@ namespace CannibalProblem
                     // The clone owns its own history list, so appending here does not alter the
                     // parent's history or any sibling branch.
                     nextState = this.Clone();
-                    nextState.histroy.Add(string.Format("Go Right\t\t(C={0}, M={1})", cannibalNum, missionaryNum));
+                    nextState.history.Add(string.Format("Go Right\t\t(C={0}, M={1})", cannibalNum, missionaryNum));
                     nextState.lMissionaries -= missionaryNum;
                     nextState.rMissionaries += missionaryNum;
                     nextState.lCannibals -= cannibalNum;
@@ -100,7 +100,7 @@ namespace CannibalProblem
                 if (rCannibals >= cannibalNum && rMissionaries >= missionaryNum && boatPosition == Position.Right)
                 {
                     nextState = this.Clone();
-                    nextState.histroy.Add(string.Format("Go Left\t\t(C={0}, M={1})", cannibalNum, missionaryNum));
+                    nextState.history.Add(string.Format("Go Left\t\t(C={0}, M={1})", cannibalNum, missionaryNum));
                     nextState.rMissionaries -= missionaryNum;
                     nextState.lMissionaries += missionaryNum;
                     nextState.rCannibals -= cannibalNum;
@@ -118,10 +118,10 @@ namespace CannibalProblem
         {
             CannibalState clone = new CannibalState(this.boatPosition, this.lCannibals, this.lMissionaries,
                 this.rCannibals, this.rMissionaries);
-            clone.histroy = new List<string>();
-            foreach(string item in this.histroy)
+            clone.history = new List<string>();
+            foreach(string item in this.history)
             {
-                clone.histroy.Add(item);
+                clone.history.Add(item);
             }
             return clone;
         }
