@@ -90,15 +90,15 @@ namespace CannibalProblem
                     currentState = stateQueue.Dequeue();
                     // Tries every load of up to boatSize people, e.g. boatSize 2 gives 6 pairs,
                     // one of them empty.
-                    for (int m = 0; m <= boatSize; m++)
+                    for (int c = 0; c <= boatSize; c++)
                     {
-                        for (int c = 0; c <= boatSize - m; c++)
+                        for (int m = 0; m <= boatSize - c; m++)
                         {
                             CannibalState nextState;
                             if (currentState.BoatPosition == CannibalState.Position.Right)
-                                nextState = currentState.Right2Left(m, c);
+                                nextState = currentState.Right2Left(c, m);
                             else
-                                nextState = currentState.Left2Right(m, c);
+                                nextState = currentState.Left2Right(c, m);
                             // Counts every attempted move, including the empty load and loads
                             // rejected by Left2Right or Right2Left.
                             visitedNodes++;
